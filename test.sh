@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds the site, the client and its example, serves the site, runs the tests and stops the
+# site again, whatever the tests give.
+set -e
+cd "$(dirname "$0")"
+dotnet build 002_DemoZipTelerikWeb
+dotnet build examples/Search
+setsid ./start-site.sh &
+site=$!
+trap 'kill -- -$site' EXIT
+# Up to a minute for nginx and the FastCGI server to listen.
+for i in $(seq 60)
+do
+    (exec 3<>/dev/tcp/127.0.0.1/80 4<>/dev/tcp/127.0.0.1/9000) 2>/dev/null && break
+    sleep 1
+done
+dotnet test tests
