@@ -31,5 +31,25 @@ namespace DemoZipTelerik.Tests
             Assert.Equal("Description #100", report.Description);
             Assert.Equal(20000, report.Total);
         }
+
+        // Run by test.sh before it starts the site.
+        [Fact]
+        public void SearchEndsWithNoResultWhenTheSiteIsNotStarted()
+        {
+            new Application { RootVisual = new UIElement() };
+            var model = new ReportModel();
+            var ended = new ManualResetEventSlim();
+            object result = model;
+            model.GetListReportDetailsCompleted += (o, e) =>
+            {
+                result = e.Result;
+                ended.Set();
+            };
+
+            model.GetListReportDetails(new Report { Title = "Title #100" });
+
+            Assert.True(ended.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Null(result);
+        }
     }
 }

@@ -75,8 +75,10 @@ namespace DemoZipTelerik.ViewModel
             model.GetListReportDetailsCompleted += (o, e) =>
             {
                 // The whole collection is replaced rather than refilled, so the ListReports change
-                // notification makes bindings pick up the new list.
-                ListReports = new ObservableCollection<Report>(e.Result);
+                // notification makes bindings pick up the new list. A failed search (no result)
+                // keeps the last list.
+                if (e.Result != null)
+                    ListReports = new ObservableCollection<Report>(e.Result);
             };
             
             model.GetListReportDetails(Search);

@@ -35,15 +35,26 @@ namespace DemoZipTelerik
                 // so the full query is sent first.
                 request.BeginGetRequestStream(r =>
                     {
-                        Stream stream = request.EndGetRequestStream(r);
+                        Stream stream;
+                        try
+                        {
+                            stream = request.EndGetRequestStream(r);
+                        }
+                        catch (WebException)
+                        {
+                            // No connection: the search ends with no list.
+                            dis.BeginInvoke(new AddtoList(CompleteList), new object[] { null });
+                            return;
+                        }
                         byte[] bytes = Encoding.UTF8.GetBytes(paramJSON);
                         stream.Write(bytes, 0, bytes.Length);
                         stream.Close();
                         request.BeginGetResponse(result =>
                             {
-                                HttpWebResponse response = request.EndGetResponse(result) as HttpWebResponse;
+                                HttpWebResponse response = null;
                                 try
                                 {
+                                    response = request.EndGetResponse(result) as HttpWebResponse;
                                     Stream st = response.GetResponseStream();
                                     MemoryStream memory = new MemoryStream();
                                     // Copied into memory because the zip reader needs a seekable
@@ -74,9 +85,15 @@ namespace DemoZipTelerik
                                         }
                                     }
                                 }
-                                catch (Exception e)
+                                catch (Exception)
                                 {
-                                    throw e;
+                                    // An error status or a failed call ends the search with no
+                                    // list, on the UI thread as well.
+                                    dis.BeginInvoke(new AddtoList(CompleteList), new object[] { null });
+                                }
+                                finally
+                                {
+                                    if (response != null) response.Close();
                                 }
                             }, null);
                     }, null);
