@@ -39,7 +39,7 @@ namespace DemoZipTelerik.Tests
             new Application { RootVisual = new UIElement() };
             var model = new ReportModel();
             var ended = new ManualResetEventSlim();
-            object result = model;
+            object result = null;
             model.GetListReportDetailsCompleted += (o, e) =>
             {
                 result = e.Result;
