@@ -3,7 +3,7 @@
 # started, serves the site, runs the other tests and stops the site again, whatever they give.
 set -e
 cd "$(dirname "$0")"
-dotnet build 002_DemoZipTelerikWeb
+dotnet build DemoZipTelerik.Web
 dotnet build examples/Search
 dotnet test tests --filter "FullyQualifiedName~WhenTheSiteIsNotStarted"
 setsid ./start-site.sh &
