@@ -27,8 +27,7 @@ namespace DemoZipTelerik.Web
             if(!string.IsNullOrWhiteSpace(param.Title))
             {
                 // Contains is case-sensitive and lazy; "Title #1" matches 1, 10 to 19 and 100.
-                IEnumerable<Report> resultado = reports.Where(q => q.Title.Contains(param.Title));
-                return resultado;
+                return reports.Where(q => q.Title.Contains(param.Title));
             }
 
             return reports;
